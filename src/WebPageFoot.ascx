@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="WebPageFoot" %>
+<div class="Page_Foot"><%= CoName %></div>

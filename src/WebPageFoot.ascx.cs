@@ -1,0 +1,4 @@
+public partial class WebPageFoot : System.Web.UI.UserControl
+{
+    public string CoName = "";
+}
