@@ -94,7 +94,7 @@ partial class member_WebOt_ld_Fs : System.Web.UI.Page
                 default:
                     mClassid = "20";
                     linkZm2.Attributes.Add("class", "onTagClick");
-                    return;
+                    break;
             }
 
             TxtClassid.Value = mClassid;

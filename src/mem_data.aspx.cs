@@ -36,8 +36,8 @@ partial class member_WebOt_mem_data : System.Web.UI.Page
         if (!this.IsPostBack)
         {
             myConnection.Open();
-            ImageShow(mGameType);
-            myConnection.Close();
+            try { ImageShow(mGameType); }
+            finally { myConnection.Close(); }
         }
     }
 
