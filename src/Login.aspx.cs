@@ -37,7 +37,7 @@ partial class member_WebOt_Login : System.Web.UI.Page
         }
         catch (Exception x)
         {
-            Response.Write("<script>alert('错误信息！ " + x.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + "')</script>");
+            Response.Write("<script>alert('错误信息！ " + x.Message.Replace("'", " ").Replace("\r\n", " ") + "')</script>");
         }
     }
     #endregion

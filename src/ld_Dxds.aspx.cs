@@ -79,7 +79,7 @@ partial class member_WebOt_ld_Fs : System.Web.UI.Page
 
             if (!string.IsNullOrEmpty(Request.QueryString["classid"]))
             {
-                mClassid = Request.QueryString["classid"].ToString();
+                mClassid = Request.QueryString["classid"];
             }
 
 
@@ -121,11 +121,11 @@ partial class member_WebOt_ld_Fs : System.Web.UI.Page
         }
         catch (System.Data.OleDb.OleDbException Objerror)
         {
-            Response.Write("<script>alert('提示信息！ " + Objerror.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
+            Response.Write("<script>alert('提示信息！ " + Objerror.Message.Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
         }
         catch (Exception x)
         {
-            Response.Write("<script>alert('错误信息！ " + x.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + "')</script>");
+            Response.Write("<script>alert('错误信息！ " + x.Message.Replace("'", " ").Replace("\r\n", " ") + "')</script>");
         }
     }
 
@@ -158,11 +158,11 @@ partial class member_WebOt_ld_Fs : System.Web.UI.Page
         }
         catch (System.Data.OleDb.OleDbException Objerror)
         {
-            Response.Write("<script>alert('提示信息！ " + Objerror.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
+            Response.Write("<script>alert('提示信息！ " + Objerror.Message.Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
         }
         catch (Exception x)
         {
-            Response.Write("<script>alert('错误信息！ " + x.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + "')</script>");
+            Response.Write("<script>alert('错误信息！ " + x.Message.Replace("'", " ").Replace("\r\n", " ") + "')</script>");
         }
 
     }

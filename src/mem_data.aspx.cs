@@ -133,11 +133,11 @@ partial class member_WebOt_mem_data : System.Web.UI.Page
         catch (System.Data.OleDb.OleDbException Objerror)
         {
             myConnection.Close();
-            Response.Write("<script>alert('提示信息！ " + Objerror.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
+            Response.Write("<script>alert('提示信息！ " + Objerror.Message.Replace("'", " ").Replace("\r\n", " ") + " ')</script>");
         }
         catch (Exception x)
         {
-            Response.Write("<script>alert('错误信息！ " + x.Message.ToString().Replace("'", " ").Replace("\r\n", " ") + "')</script>");
+            Response.Write("<script>alert('错误信息！ " + x.Message.Replace("'", " ").Replace("\r\n", " ") + "')</script>");
         }
     }
     #endregion
